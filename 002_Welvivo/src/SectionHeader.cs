@@ -1,0 +1,14 @@
+/// <summary>
+/// One record per section table entry, filled by ReadSectionHeaders.
+/// </summary>
+internal sealed class SectionHeader
+{
+    public string Name;
+    public uint VirtualAddress;
+    public uint PointerToRawData;
+    public uint VirtualSize;
+
+    public SectionHeader()
+    {
+    }
+}
