@@ -465,6 +465,12 @@ namespace Welvivo
                         }
                         if (!String.IsNullOrEmpty(programName) && File.Exists(programName))
                         {
+                            // Mono ignores APP_CONFIG_FILE set at run time, so the copy gets the
+                            // original's config beside it.
+                            if (File.Exists(originalCachePath + ".config"))
+                            {
+                                File.Copy(originalCachePath + ".config", programName + ".config", true);
+                            }
                             // Each argument is quoted again with inner quotes escaped. For an
                             // argument with a colon, only the part after the first colon is
                             // quoted, for example -lang:2 becomes -lang:"2".
@@ -474,7 +480,7 @@ namespace Welvivo
                                 if (arg.Contains(":"))
                                 {
                                     string[] key = arg.Split(':');
-                                    argList.Add(String.Format("{0}:\"{1}\"", key[0], key[1].Replace("\"", "\\\"")));
+                                    argList.Add(String.Format("{0}:\"{1}\"", key[0], arg.Substring(key[0].Length + 1).Replace("\"", "\\\"")));
                                 }
                                 else
                                 {
