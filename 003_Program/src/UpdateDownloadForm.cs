@@ -26,6 +26,11 @@ internal class UpdateDownloadForm : Form
 
     #region Constructor
 
+    public UpdateDownloadForm()
+    {
+        InitializeComponent();
+    }
+
     /// <summary>
     /// Creates the hidden form and starts checking for updates.
     /// </summary>
@@ -127,6 +132,8 @@ internal class UpdateDownloadForm : Form
 
     private void BravoServiceUpdateDownloader_Load(object sender, EventArgs e)
     {
+        BravoUpdateServiceClient.current.onUpdateStatusChanged += new EventHandler(onUpdateStatusChanged2);
+        BravoUpdateServiceClient.current.onUpdateProgressChanged += onProgressChanged;
     }
 
     #endregion
