@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using Bravo.Resources;
 using Xunit;
 
@@ -49,6 +50,24 @@ namespace Bravo.Tests
             Assert.Equal("New Filter Item", Resources.Resources.lblNewFilterItem);
             Assert.Equal(new Size(16, 16), Resources.Resources.Line.Size);
             Assert.Equal(new Size(16, 16), Resources.Resources.Message.Size);
+        }
+
+        [Fact]
+        public void HighDpiScreenScalesCompiledBitmapAndCachesIt()
+        {
+            // Mono reports 96 DPI under Xvfb, so the manager is told the screen has 192.
+            FieldInfo dpi = typeof(BravoResourceManager).GetField("_currentDPI", BindingFlags.NonPublic | BindingFlags.Instance);
+            dpi.SetValue(manager, new PointF(192, 192));
+            try
+            {
+                Bitmap line = Resources.Resources.Line;
+                Assert.Equal(new Size(32, 32), line.Size);
+                Assert.Same(line, Resources.Resources.Line);
+            }
+            finally
+            {
+                dpi.SetValue(manager, PointF.Empty);
+            }
         }
 
         [Fact]
