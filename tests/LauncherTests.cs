@@ -48,6 +48,14 @@ namespace Bravo.Tests
         }
 
         /// <summary>
+        /// Gives exe the launcher's config with ShadowCopyFiles set to False.
+        /// </summary>
+        private static void writeConfigNotShadowCopying(string exe)
+        {
+            File.WriteAllText(exe + ".config", Regex.Replace(File.ReadAllText(launcher + ".config"), "(\"ShadowCopyFiles\"[^>]*>\\s*<value>)True", "${1}False"));
+        }
+
+        /// <summary>
         /// Returns the output once every process writing it has ended, or once killAt is written,
         /// when the launcher is killed.
         /// </summary>
@@ -131,6 +139,19 @@ namespace Bravo.Tests
         }
 
         [Fact]
+        public void ClientRunsInChildDomainOfLauncherFolderWhenNotShadowCopying()
+        {
+            string exe = Path.Combine(tempFolder, "Welvivo.exe");
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(launcher)))
+                File.Copy(file, Path.Combine(tempFolder, Path.GetFileName(file)));
+            writeConfigNotShadowCopying(exe);
+
+            string output = run(exe, "-nosplash", true);
+            Assert.DoesNotContain("Copy file", output);
+            Assert.EndsWith("Exit program code: 0", output);
+        }
+
+        [Fact]
         public void TracerStartsCacheCopyOfTracerAndASecondTracerDoesNot()
         {
             string marker = "-test:" + Guid.NewGuid().ToString("N");
@@ -176,7 +197,7 @@ namespace Bravo.Tests
             // domain. The message box that follows is not waited for.
             string exe = Path.Combine(tempFolder, "Welvivo.exe");
             File.Copy(launcher, exe);
-            File.WriteAllText(exe + ".config", Regex.Replace(File.ReadAllText(launcher + ".config"), "(\"ShadowCopyFiles\"[^>]*>\\s*<value>)True", "${1}False"));
+            writeConfigNotShadowCopying(exe);
             string message = String.Format(global::Welvivo.Properties.Resources.FileDoesNotExist, Path.Combine(tempFolder, "WelvivoTracer.exe"));
 
             string output = run(exe, "-nosplash", true, message);

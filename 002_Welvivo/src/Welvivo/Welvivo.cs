@@ -618,7 +618,7 @@ namespace Welvivo
                             tempArgs.Clear();
                             // The child receives these arguments by position: splash name,
                             // credentials, branch code, suffix, start time.
-                            tempArgs.AddRange(new String[] { splashText, credentials, branchCode, splashSuffix, timeString });
+                            tempArgs.AddRange(new String[] { splashText ?? String.Empty, credentials, branchCode, splashSuffix, timeString });
                         }
                         else
                         {
