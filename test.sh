@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 sudo_cmd=""
 [ "$(id -u)" = 0 ] || sudo_cmd="sudo"
 
-packages="mono-runtime mono-devel libmono-system-windows-forms4.0-cil libmono-system-configuration4.0-cil xvfb xauth postgresql"
+packages="mono-runtime mono-devel libmono-system-windows-forms4.0-cil libmono-system-configuration4.0-cil xvfb xauth postgresql procps"
 missing=""
 for package in $packages; do
     dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
@@ -21,8 +21,14 @@ fi
 # connection string in 003_Program/App.config names it.
 as_postgres="runuser -u postgres --"
 [ "$(id -u)" = 0 ] || as_postgres="sudo -u postgres"
-pg_ctlcluster 15 main status >/dev/null 2>&1 || $sudo_cmd pg_ctlcluster 15 main start
+# A pid file left by a server that was killed may name another live process, so the server's
+# own process decides whether it runs.
+if ! pgrep -x postgres >/dev/null; then
+    $sudo_cmd rm -f /var/lib/postgresql/15/main/postmaster.pid
+    $sudo_cmd pg_ctlcluster 15 main start
+fi
 for i in $(seq 30); do pg_isready -q -h 127.0.0.1 && break; sleep 1; done
+pg_isready -h 127.0.0.1 || { tail -n 20 /var/log/postgresql/postgresql-15-main.log; exit 1; }
 $as_postgres psql -q -v ON_ERROR_STOP=1 -c "DO \$\$ BEGIN IF NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 'welvivo') THEN CREATE ROLE welvivo LOGIN PASSWORD 'welvivo'; END IF; END \$\$;"
 $as_postgres psql -tAc "SELECT 1 FROM pg_database WHERE datname = 'welvivo_update'" | grep -q 1 || $as_postgres createdb -O welvivo welvivo_update
 PGPASSWORD=welvivo PGOPTIONS="-c client_min_messages=warning" psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U welvivo -d welvivo_update -f 003_Program/sql/UpdateDatabase.sql
