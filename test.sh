@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 sudo_cmd=""
 [ "$(id -u)" = 0 ] || sudo_cmd="sudo"
 
-packages="mono-runtime mono-devel libmono-system-windows-forms4.0-cil libmono-system-configuration4.0-cil xvfb xauth postgresql procps"
+packages="mono-runtime mono-devel libmono-system-windows-forms4.0-cil libmono-system-configuration4.0-cil xvfb xauth postgresql"
 missing=""
 for package in $packages; do
     dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
@@ -21,9 +21,9 @@ fi
 # connection string in 003_Program/App.config names it.
 as_postgres="runuser -u postgres --"
 [ "$(id -u)" = 0 ] || as_postgres="sudo -u postgres"
-# A pid file left by a server that was killed may name another live process, so the server's
-# own process decides whether it runs.
-if ! pgrep -x postgres >/dev/null; then
+# A pid file left by a server that was killed may name another live process, so whether the
+# server answers decides whether it runs.
+if ! pg_isready -q -h 127.0.0.1; then
     $sudo_cmd rm -f /var/lib/postgresql/15/main/postmaster.pid
     $sudo_cmd pg_ctlcluster 15 main start
 fi
