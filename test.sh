@@ -21,10 +21,10 @@ fi
 # connection string in 003_Program/App.config names it.
 as_postgres="runuser -u postgres --"
 [ "$(id -u)" = 0 ] || as_postgres="sudo -u postgres"
-# A pid file left by a server that was killed may name another live process, so whether the
-# server answers decides whether it runs.
+# The pid and lock files left by a server that was killed may name another live process, so
+# whether the server answers decides whether it runs.
 if ! pg_isready -q -h 127.0.0.1; then
-    $sudo_cmd rm -f /var/lib/postgresql/15/main/postmaster.pid
+    $sudo_cmd rm -f /var/lib/postgresql/15/main/postmaster.pid /var/run/postgresql/.s.PGSQL.5432.lock
     $sudo_cmd pg_ctlcluster 15 main start
 fi
 for i in $(seq 30); do pg_isready -q -h 127.0.0.1 && break; sleep 1; done
