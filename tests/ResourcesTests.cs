@@ -2,7 +2,9 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Bravo.Resources;
 using Xunit;
 
@@ -85,6 +87,24 @@ namespace Bravo.Tests
             Bitmap line = Resources.Resources.Line;
             Assert.Equal(new Size(5, 3), line.Size);
             Assert.Same(line, Resources.Resources.Line);
+
+            // Threads that miss the cache together each get a bitmap that is not disposed.
+            writeCustomFile("<root><Bitmap><Large>" + pngBase64(600, 600) + "</Large></Bitmap></root>");
+            for (int round = 0; round < 5; round++)
+            {
+                manager.ReleaseAllResources();
+                manager.initCustomResources();
+                var bitmaps = new Bitmap[8];
+                var barrier = new Barrier(bitmaps.Length);
+                Thread[] threads = Enumerable.Range(0, bitmaps.Length).Select(n => new Thread(() =>
+                {
+                    barrier.SignalAndWait();
+                    bitmaps[n] = (Bitmap)manager.GetObject("Large");
+                })).ToArray();
+                Array.ForEach(threads, thread => thread.Start());
+                Array.ForEach(threads, thread => thread.Join());
+                Assert.All(bitmaps, bitmap => Assert.Equal(600, bitmap.Width));
+            }
         }
 
         [Fact]
@@ -100,7 +120,7 @@ namespace Bravo.Tests
         }
 
         [Fact]
-        public void EditIsDetectedAndReleaseReloads()
+        public void EditIsDetectedAndReleaseOrForcedReloadReloads()
         {
             writeCustomFile("<root><Resources><lblNewFilterItem>First</lblNewFilterItem></Resources></root>");
             Assert.Equal("First", Resources.Resources.lblNewFilterItem);
@@ -113,6 +133,14 @@ namespace Bravo.Tests
             manager.ReleaseAllResources();
             Assert.Equal("Second", Resources.Resources.lblNewFilterItem);
             Assert.True(manager.isUnchangedCustomResources());
+
+            // A forced reload also drops the bitmaps decoded from the old file.
+            writeCustomFile("<root><Bitmap><Line>" + pngBase64(5, 3) + "</Line></Bitmap></root>");
+            manager.initCustomResources(true);
+            Assert.Equal(new Size(5, 3), Resources.Resources.Line.Size);
+            writeCustomFile("<root><Bitmap><Line>" + pngBase64(7, 4) + "</Line></Bitmap></root>");
+            manager.initCustomResources(true);
+            Assert.Equal(new Size(7, 4), Resources.Resources.Line.Size);
         }
     }
 }

@@ -33,16 +33,16 @@ namespace Bravo.Resources
             return false;
         }
 
-        static private void writeCacheImage(string pzKey, Bitmap pImage)
+        static private Bitmap writeCacheImage(string pzKey, Bitmap pImage)
         {
-            if (readCacheImage(pzKey, out var img))
+            // A bitmap that another thread cached under the key first may already be in use, so
+            // it is kept and returned, and the new bitmap is disposed.
+            Bitmap img = imageCollection.GetOrAdd(pzKey, pImage);
+            if (img != pImage)
             {
-                img.Dispose();
-                img = null;
+                pImage.Dispose();
             }
-            // Any bitmap already cached under the key was disposed just above, so the entry now
-            // owns only the new bitmap.
-            imageCollection.AddOrUpdate(pzKey, pImage, (key, oldValue) => pImage);
+            return img;
         }
 
         /// <summary>
@@ -161,6 +161,9 @@ namespace Bravo.Resources
             {
                 // Cleared before loading, so the hash is set only after the file has loaded.
                 _zCustomResourcesTimestamp = null;
+                // Bitmaps decoded from the old file are dropped. Callers may still hold them, so
+                // they are not disposed.
+                if (pbForceReload) imageCollection.Clear();
                 customResources = new XmlDocument();
 
                 string filePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xml\\CustomResources.xml");
@@ -336,9 +339,7 @@ namespace Bravo.Resources
                                         hiImage = changeImageSize(bmp, nWidth, nHeight, true);
                                     }
 
-                                    writeCacheImage(key, hiImage);
-
-                                    return hiImage;
+                                    return writeCacheImage(key, hiImage);
                                 }
                             }
                         }
@@ -365,7 +366,11 @@ namespace Bravo.Resources
                     {
                         // A high-DPI resource that already has the target size is returned without
                         // going through the cache.
-                        if (hiImage.Height == nHeight && hiImage.Width == nWidth) return hiImage;
+                        if (hiImage.Height == nHeight && hiImage.Width == nWidth)
+                        {
+                            oldObject.Dispose();
+                            return hiImage;
+                        }
                         // Otherwise the sharper image becomes the source for the scaled copy.
                         oldObject = hiImage;
                     }
@@ -373,10 +378,12 @@ namespace Bravo.Resources
                     key = $"{name}@{dpiKey}";
                     if (!readCacheImage(key, out var image))
                     {
-                        image = changeImageSize(oldObject, nWidth, nHeight, true);
-                        writeCacheImage(key, image);
+                        image = writeCacheImage(key, changeImageSize(oldObject, nWidth, nHeight, true));
                     }
 
+                    // The bitmaps read above were only sources for the cached copy.
+                    oldObject.Dispose();
+                    if (hiImage != null) ((Bitmap)newObject).Dispose();
                     return image;
                 }
             }
