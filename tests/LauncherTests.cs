@@ -154,7 +154,8 @@ namespace Bravo.Tests
         [Fact]
         public void TracerStartsCacheCopyOfTracerAndASecondTracerDoesNot()
         {
-            string marker = "-test:" + Guid.NewGuid().ToString("N");
+            // The value holds a second colon, which the copy gets too.
+            string marker = "-test:c:" + Guid.NewGuid().ToString("N");
             using (Process first = Process.Start(startInfo(launcher, "-tracer " + marker, true)))
                 Assert.True(first.WaitForExit(30000));
             int tracer = waitForLock(marker);

@@ -281,10 +281,12 @@ sealed class SplashForm : Form
     {
         // base.OnPaint is not called. The bitmap is stretched over the whole client area whatever
         // its own size.
-        Bitmap BackgroundResource = Welvivo.Properties.Resources.SplashScreen192;
-
-        e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-        e.Graphics.DrawImage(BackgroundResource, new Rectangle(0, 0, ClientSize.Width, ClientSize.Height));
+        // The resource property returns a newly read bitmap each time, so it is disposed here.
+        using (Bitmap BackgroundResource = Welvivo.Properties.Resources.SplashScreen192)
+        {
+            e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+            e.Graphics.DrawImage(BackgroundResource, new Rectangle(0, 0, ClientSize.Width, ClientSize.Height));
+        }
     }
 
     protected override void Dispose(bool disposing)

@@ -18,13 +18,15 @@ namespace Welvivo
 {
     static class Welvivo
     {
-        private static readonly int WM_SHOWFIRSTINSTANCE = WM_SHOWFIRSTINSTANCE_ID(syncEvent);
         /// <summary>
         /// Separator characters are replaced with '_', so the name holds no path separators.
         /// </summary>
         private static readonly string syncEvent = String.Concat(Application.ProductName, "_", SystemInformation.UserDomainName, "_", SystemInformation.UserName)
             .Replace(Path.DirectorySeparatorChar, '_')
             .Replace(Path.AltDirectorySeparatorChar, '_');
+        // Declared after syncEvent: static fields are initialised in order, and the message name
+        // includes syncEvent.
+        private static readonly int WM_SHOWFIRSTINSTANCE = WM_SHOWFIRSTINSTANCE_ID(syncEvent);
         private static string splashText = null;
 
         #region Win32 API
@@ -87,38 +89,47 @@ namespace Welvivo
 
             appDomain = AppDomain.CreateDomain(context.ApplicationName + " Domain", null, context, permSet);
 
-            string path = Path.Combine(applicationBasePath, Resources.ExecutableFile);
-
-            if (!File.Exists(path))
+            try
             {
-                throw new FileNotFoundException(String.Format(Resources.FileDoesNotExist, path));
-            }
+                string path = Path.Combine(applicationBasePath, Resources.ExecutableFile);
 
-            // Every byte of this assembly's public key token must match the target's. A target
-            // token shorter than this one fails.
-            AssemblyName loaderAssemblyName = AssemblyName.GetAssemblyName(path);
-            byte[] target = loaderAssemblyName.GetPublicKeyToken();
-            byte[] source = typeof(Welvivo).Assembly.GetName().GetPublicKeyToken();
-            for (int i = 0; i < source.Length; i++)
-            {
-                if (i >= target.Length || target[i] != source[i])
+                if (!File.Exists(path))
                 {
-                    throw new InvalidProgramException(String.Format(Resources.InvalidAssembly, loaderAssemblyName));
+                    throw new FileNotFoundException(String.Format(Resources.FileDoesNotExist, path));
                 }
-            }
 
-            // Data is set before ExecuteAssembly so the child can read it as soon as its entry
-            // point runs.
-            if (propertyBag != null)
-            {
-                // Set shared data
-                foreach (KeyValuePair<string, object> pair in propertyBag)
+                // Every byte of this assembly's public key token must match the target's. A target
+                // token shorter than this one fails.
+                AssemblyName loaderAssemblyName = AssemblyName.GetAssemblyName(path);
+                byte[] target = loaderAssemblyName.GetPublicKeyToken();
+                byte[] source = typeof(Welvivo).Assembly.GetName().GetPublicKeyToken();
+                for (int i = 0; i < source.Length; i++)
                 {
-                    appDomain.SetData(pair.Key, pair.Value);
+                    if (i >= target.Length || target[i] != source[i])
+                    {
+                        throw new InvalidProgramException(String.Format(Resources.InvalidAssembly, loaderAssemblyName));
+                    }
                 }
+
+                // Data is set before ExecuteAssembly so the child can read it as soon as its entry
+                // point runs.
+                if (propertyBag != null)
+                {
+                    // Set shared data
+                    foreach (KeyValuePair<string, object> pair in propertyBag)
+                    {
+                        appDomain.SetData(pair.Key, pair.Value);
+                    }
+                }
+                // Execute the application specified.
+                appDomain.ExecuteAssembly(path, arguments);
             }
-            // Execute the application specified.
-            appDomain.ExecuteAssembly(path, arguments);
+            catch
+            {
+                // The caller gets no domain when this throws, so it is unloaded here.
+                AppDomain.Unload(appDomain);
+                throw;
+            }
             // ExecuteAssembly blocks until the child's entry point returns. The caller then reads
             // data from the domain and unloads it.
             return appDomain;
