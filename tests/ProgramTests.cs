@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -69,6 +70,17 @@ namespace Bravo.Tests
             Send(viewer, messageId, 4);
             Assert.True(viewer.IsDisposed);
             Assert.DoesNotContain(Trace.Listeners.Cast<TraceListener>(), listener => listener.GetType().DeclaringType == typeof(Bravo.TraceViewer.TraceViewer));
+        }
+
+        [Fact]
+        public void UnforcedBravoAssemblyIsTracedWhenItsFileExists()
+        {
+            // AddTracedom is private and nothing here calls it, so it is reached by reflection.
+            Type program = typeof(Bravo.TraceViewer.TraceViewer).Assembly.GetType("Bravo.Program.Program", true);
+            Assembly library = typeof(Bravo.Resources.Resources).Assembly;
+            program.GetMethod("AddTracedom", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { library, "test", false });
+            var traced = (Dictionary<string, string>)program.GetField("tracedAssemblies", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Equal("test|" + library.ManifestModule.ModuleVersionId, traced["bravo.resources"]);
         }
 
         private static void Send(Form form, int msg, int lParam)

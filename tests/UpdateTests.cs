@@ -93,10 +93,19 @@ namespace Bravo.Tests
         }
 
         [Fact]
-        public void NoNewerVersionIsReported()
+        public void NoNewerVersionIsReportedAndTheFormClosesItself()
         {
-            Assert.Equal(BravoUpdateStatusEnum.bravoCheckUpdateCompleted, run("8.1.10", BravoUpdateStatusEnum.bravoCheckUpdateCompleted));
-            Assert.Equal(BravoUpdateResultCodeEnum.updateCheckResultNoNewVersion, BravoUpdateServiceClient.current.checkUpdateResult.ResultCode);
+            // As under a debugger, a form touched from another thread than its own throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Assert.Equal(BravoUpdateStatusEnum.bravoCheckUpdateCompleted, run("8.1.10", BravoUpdateStatusEnum.bravoCheckUpdateCompleted, true));
+                Assert.Equal(BravoUpdateResultCodeEnum.updateCheckResultNoNewVersion, BravoUpdateServiceClient.current.checkUpdateResult.ResultCode);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Fact]
@@ -117,9 +126,10 @@ namespace Bravo.Tests
 
         /// <summary>
         /// Shows the hidden form as -tray does and pumps its messages until the client reaches
-        /// the awaited status, or ends with a cancel or failure.
+        /// the awaited status, or ends with a cancel or failure; with closes, it then waits for the
+        /// form to close itself.
         /// </summary>
-        private BravoUpdateStatusEnum run(string version, BravoUpdateStatusEnum awaited)
+        private BravoUpdateStatusEnum run(string version, BravoUpdateStatusEnum awaited, bool closes = false)
         {
             using (Form form = UpdateDownloadForm.CreateAndShow(0, tracerExe, "BravoUpdate", product, "T1", version))
             {
@@ -130,6 +140,12 @@ namespace Bravo.Tests
                     Thread.Sleep(100);
                 }
                 Application.DoEvents();
+                for (int n = 0; closes && n < 100 && !form.IsDisposed; n++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.Equal(closes, form.IsDisposed);
                 return BravoUpdateServiceClient.current.updateStatus;
             }
         }

@@ -68,7 +68,7 @@ internal class UpdateDownloadForm : Form
 
     private void m_updateStatusChecker_Tick(object sender, EventArgs e)
     {
-        BravoUpdateServiceClient.current.onUpdateStatusChanged -= new EventHandler(onUpdateStatusChanged2);
+        BravoUpdateServiceClient.current.onUpdateStatusChanged += new EventHandler(onUpdateStatusChanged2);
         BravoUpdateServiceClient.current.onUpdateProgressChanged += onProgressChanged;
         BravoUpdateServiceClient.current.cancel();
     }
@@ -126,7 +126,11 @@ internal class UpdateDownloadForm : Form
             await Task.Delay(5000);
         }).ContinueWith(delegate
         {
-            Close();
+            // The continuation runs on a pool thread, so the form is closed on its own thread.
+            Invoke((MethodInvoker)delegate
+            {
+                Close();
+            });
         });
     }
 
