@@ -134,17 +134,12 @@ namespace Bravo.Tests
             using (Form form = UpdateDownloadForm.CreateAndShow(0, tracerExe, "BravoUpdate", product, "T1", version))
             {
                 var ends = new[] { awaited, BravoUpdateStatusEnum.bravoUpdateCancelled, BravoUpdateStatusEnum.bravoUpdateFailed };
-                for (int n = 0; n < 300 && !ends.Contains(BravoUpdateServiceClient.current.updateStatus); n++)
+                for (int n = 0; n < 300 && (!ends.Contains(BravoUpdateServiceClient.current.updateStatus) || (closes && !form.IsDisposed)); n++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(100);
                 }
                 Application.DoEvents();
-                for (int n = 0; closes && n < 100 && !form.IsDisposed; n++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(100);
-                }
                 Assert.Equal(closes, form.IsDisposed);
                 return BravoUpdateServiceClient.current.updateStatus;
             }
