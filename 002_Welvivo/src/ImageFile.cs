@@ -12,41 +12,41 @@ sealed class ImageFile
     /// </summary>
     public Stream stream;
     /// <summary>
-    /// The name of the image file.
+    /// The version string of the metadata, for example "v4.0.30319".
     /// </summary>
-    public string fileName;
+    public string metadataVersion;
     /// <summary>
-    /// The number of sections in the image.
+    /// The target machine of the image, from the file header.
     /// </summary>
-    public ushort sectionCount;
+    public ushort machine;
     /// <summary>
     /// The section headers of the image.
     /// </summary>
     public SectionHeader[] sectionHeaders;
     /// <summary>
-    /// The last section of the image.
+    /// The section that holds the metadata.
     /// </summary>
-    public SectionHeader lastSection;
+    public SectionHeader metadataSection;
     /// <summary>
-    /// The preferred base address of the image.
+    /// The entry point token, from the CLI header.
     /// </summary>
-    public uint imageBase;
+    public uint entryPointToken;
     /// <summary>
-    /// The alignment of the sections in the file.
+    /// The time stamp of the image, from the file header.
     /// </summary>
-    public uint fileAlignment;
+    public uint timeDateStamp;
     /// <summary>
-    /// The import directory of the image.
+    /// The debug directory of the image.
     /// </summary>
-    public RvaRange importDirectory;
+    public RvaRange debugDirectory;
     /// <summary>
-    /// The resource directory of the image.
+    /// The managed resources, from the CLI header.
     /// </summary>
     public RvaRange resourceDirectory;
     /// <summary>
-    /// The relocation directory of the image.
+    /// The strong name signature, from the CLI header.
     /// </summary>
-    public RvaRange relocDirectory;
+    public RvaRange strongNameSignature;
 
     /// <summary>
     /// Calculate the offset of an address using the section that contains it.
@@ -63,27 +63,27 @@ sealed class ImageFile
     public uint RvaToFileOffset(uint RVA)
     {
         // Returns null when no header matches, including when the array is empty.
-        SectionHeader Ref = FindSectionHeader(RVA);
+        SectionHeader section = FindSectionHeader(RVA);
 
-        if (Ref == null)
+        if (section == null)
             throw new ArgumentOutOfRangeException();
 
         // The section is already known here, so the two-argument overload does the arithmetic
         // without searching again.
-        return RvaToFileOffset(RVA, Ref);
+        return RvaToFileOffset(RVA, section);
     }
 
     /// <summary>
     /// Calculate the offset of an address using a given section.
     /// </summary>
     /// <param name="RVA">The relative virtual address.</param>
-    /// <param name="Ref">The section header containing the address.</param>
+    /// <param name="section">The section header containing the address.</param>
     /// <returns>Offset of the address.</returns>
-    public uint RvaToFileOffset(uint RVA, SectionHeader Ref)
+    public uint RvaToFileOffset(uint RVA, SectionHeader section)
     {
-        // Ref is not checked against RVA; it is expected to come from FindSectionHeader. The
+        // The section is not checked against RVA; it is expected to come from FindSectionHeader. The
         // arithmetic is unchecked uint, so a result out of range wraps instead of throwing.
-        return RVA + Ref.VirtualSize - Ref.VirtualAddress;
+        return RVA + section.PointerToRawData - section.VirtualAddress;
     }
 
     /// <summary>
@@ -95,15 +95,15 @@ sealed class ImageFile
     /// <returns>Corresponding section header, or null if none contains it.</returns>
     public SectionHeader FindSectionHeader(uint RVA)
     {
-        SectionHeader[] Headers = sectionHeaders;
+        SectionHeader[] headers = sectionHeaders;
 
         // The first matching header in array order wins. The lower bound is inclusive and the
         // upper bound exclusive.
-        for (int i = 0; i < Headers.Length; ++i)
+        for (int i = 0; i < headers.Length; ++i)
         {
-            SectionHeader t = Headers[i];
+            SectionHeader t = headers[i];
 
-            if (RVA >= t.VirtualAddress && RVA < t.VirtualAddress + t.PointerToRawData)
+            if (RVA >= t.VirtualAddress && RVA < t.VirtualAddress + t.SizeOfRawData)
                 return t;
         }
 

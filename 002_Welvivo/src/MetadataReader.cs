@@ -57,11 +57,11 @@ internal sealed class MetadataReader : BinaryStreamReader
 	}
 	
 	
-	readonly ImageFile images;
+	readonly ImageFile image;
 
 	// Assembly
 	public Guid ModuleVersionGuid;
-	public uint MetadataOffset;
+	public uint TimeDateStamp;
 
 	// CLI header
 	RvaRange cliHeader;
@@ -72,13 +72,13 @@ internal sealed class MetadataReader : BinaryStreamReader
 
 	MetadataReader(Stream stream) : base(stream)
 	{
-		images = new ImageFile();
-		images.stream = stream;
+		image = new ImageFile();
+		image.stream = stream;
 	}
 
 	void GotoRVA(RvaRange rva)
 	{
-		BaseStream.Position = images.RvaToFileOffset(rva.Rva);
+		BaseStream.Position = image.RvaToFileOffset(rva.Rva);
 	}
 
 
@@ -110,10 +110,10 @@ internal sealed class MetadataReader : BinaryStreamReader
 			return false;
 		}
 
-		images.sectionCount = ReadSectionCount();
+		image.machine = ReadMachine();
 		ushort sections = ReadUInt16();
-		images.fileAlignment = ReadUInt32();
-		MetadataOffset = images.fileAlignment;
+		image.timeDateStamp = ReadUInt32();
+		TimeDateStamp = image.timeDateStamp;
 		Advance(10);
 		ReadUInt16();
 
@@ -128,7 +128,7 @@ internal sealed class MetadataReader : BinaryStreamReader
 		return true;
 	}
 
-	ushort ReadSectionCount()
+	ushort ReadMachine()
 	{
 		return ReadUInt16();
 	}
@@ -143,7 +143,7 @@ internal sealed class MetadataReader : BinaryStreamReader
 		// PE32+ uses wider fields before the data directories, so it needs the larger skip.
 		Advance(isPe32Plus ? 88 : 72);
 
-		images.importDirectory = ReadLocation();
+		image.debugDirectory = ReadLocation();
 		// Skips seven 8-byte data directory entries to reach the CLI header entry.
 		Advance(56);
 		cliHeader = ReadLocation();
@@ -209,14 +209,14 @@ internal sealed class MetadataReader : BinaryStreamReader
 			section.Name = ReadFixedString(8);
 			Advance(4);
 			section.VirtualAddress = ReadUInt32();
+			section.SizeOfRawData = ReadUInt32();
 			section.PointerToRawData = ReadUInt32();
-			section.VirtualSize = ReadUInt32();
 			Advance(16);
 
 			headers[i] = section;
 		}
 
-		images.sectionHeaders = headers;
+		image.sectionHeaders = headers;
 	}
 
 	void ReadCliHeader()
@@ -225,9 +225,9 @@ internal sealed class MetadataReader : BinaryStreamReader
 		Advance(8);
 		cliMetaData = ReadLocation();
 		ReadUInt32();
-		images.imageBase = ReadUInt32();
-		images.resourceDirectory = ReadLocation();
-		images.relocDirectory = ReadLocation();
+		image.entryPointToken = ReadUInt32();
+		image.resourceDirectory = ReadLocation();
+		image.strongNameSignature = ReadLocation();
 	}
 
 	void ReadMetadata()
@@ -241,17 +241,17 @@ internal sealed class MetadataReader : BinaryStreamReader
 
 		// Skips the major and minor version (2 + 2 bytes) and the reserved 4 bytes.
 		Advance(8);
-		images.fileName = ReadFixedString(ReadInt32());
+		image.metadataVersion = ReadFixedString(ReadInt32());
 		Advance(2);
 		ushort streams = ReadUInt16();
 
-		SectionHeader section = images.FindSectionHeader(cliMetaData.Rva);
+		SectionHeader section = image.FindSectionHeader(cliMetaData.Rva);
 		if (section == null)
 		{
 			throw new BadImageFormatException();
 		}
 
-		images.lastSection = section;
+		image.metadataSection = section;
 
 		for (int i = 0; i < streams; i++)
 		{
@@ -299,7 +299,7 @@ internal sealed class MetadataReader : BinaryStreamReader
 	{
 		long position = BaseStream.Position;
 
-		MoveTo(tableStreamOffset + images.lastSection.VirtualSize);
+		MoveTo(tableStreamOffset + image.metadataSection.PointerToRawData);
 		Advance(6);
 
 		byte heapSizes = ReadByte();
@@ -333,7 +333,7 @@ internal sealed class MetadataReader : BinaryStreamReader
 	byte[] ReadMetadataStreamContent(uint startOffset, uint length)
 	{
 		long offset = BaseStream.Position;
-		MoveTo(startOffset + images.lastSection.VirtualSize);
+		MoveTo(startOffset + image.metadataSection.PointerToRawData);
 		byte[] result = ReadBytes((int)length);
 		BaseStream.Position = offset;
 

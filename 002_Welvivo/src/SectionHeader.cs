@@ -5,8 +5,8 @@ internal sealed class SectionHeader
 {
     public string Name;
     public uint VirtualAddress;
+    public uint SizeOfRawData;
     public uint PointerToRawData;
-    public uint VirtualSize;
 
     public SectionHeader()
     {
