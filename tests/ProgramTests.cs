@@ -75,10 +75,10 @@ namespace Bravo.Tests
         [Fact]
         public void UnforcedBravoAssemblyIsTracedWhenItsFileExists()
         {
-            // AddTracedom is private and nothing here calls it, so it is reached by reflection.
+            // AddTracedAssembly is private and nothing here calls it, so it is reached by reflection.
             Type program = typeof(Bravo.TraceViewer.TraceViewer).Assembly.GetType("Bravo.Program.Program", true);
             Assembly library = typeof(Bravo.Resources.Resources).Assembly;
-            program.GetMethod("AddTracedom", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { library, "test", false });
+            program.GetMethod("AddTracedAssembly", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { library, "test", false });
             var traced = (Dictionary<string, string>)program.GetField("tracedAssemblies", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             Assert.Equal("test|" + library.ManifestModule.ModuleVersionId, traced["bravo.resources"]);
         }
