@@ -19,9 +19,9 @@ internal class UpdateDownloadForm : Form
     #endregion
 
     /// <summary>
-    /// メイン画面のハンドル
+    /// The message id that the launcher's commands come on.
     /// </summary>
-    int hwndMain = 0;
+    int messageId = 0;
     private System.Windows.Forms.Timer m_tmrUpdateStatusChecker;
 
     #region Constructor
@@ -34,10 +34,10 @@ internal class UpdateDownloadForm : Form
     /// <summary>
     /// Creates the hidden form and starts checking for updates.
     /// </summary>
-    public static UpdateDownloadForm CreateAndShow(int hwndMain, string strConfigFileName, string strConnectionString, string strProductionName, string strProductionCodeDigits, string strProductionVerDigits)
+    public static UpdateDownloadForm CreateAndShow(int messageId, string strConfigFileName, string strConnectionName, string strProductionName, string strProductionCodeDigits, string strProductionVerDigits)
     {
         var config = ConfigurationManager.OpenExeConfiguration(strConfigFileName);
-        var connectionStringSetting = config.ConnectionStrings.ConnectionStrings[strConnectionString];
+        var connectionStringSetting = config.ConnectionStrings.ConnectionStrings[strConnectionName];
         // Returns null when the named connection string is missing or cannot be parsed, and
         // callers must handle that.
         if (connectionStringSetting == null)
@@ -53,13 +53,13 @@ internal class UpdateDownloadForm : Form
         BravoUpdateServiceClient.current.connectionString = cs;
         BravoUpdateServiceClient.current.autoInitConnection(null);
 
-        var m_form = new UpdateDownloadForm() { hwndMain = hwndMain };
+        var form = new UpdateDownloadForm() { messageId = messageId };
         // Show creates the window handle so that Invoke and WndProc work, and the window is then
         // hidden.
-        m_form.Show();
-        m_form.Visible = false;
+        form.Show();
+        form.Visible = false;
         BravoUpdateServiceClient.current.startCheckUpdate(strProductionName, strProductionCodeDigits, strProductionVerDigits);
-        return m_form;
+        return form;
     }
 
     #endregion
@@ -68,7 +68,7 @@ internal class UpdateDownloadForm : Form
 
     private void m_updateStatusChecker_Tick(object sender, EventArgs e)
     {
-        BravoUpdateServiceClient.current.onUpdateStatusChanged += new EventHandler(onUpdateStatusChanged2);
+        BravoUpdateServiceClient.current.onUpdateStatusChanged += new EventHandler(onStatusChanged);
         BravoUpdateServiceClient.current.onUpdateProgressChanged += onProgressChanged;
         BravoUpdateServiceClient.current.cancel();
     }
@@ -79,43 +79,43 @@ internal class UpdateDownloadForm : Form
         // are dropped.
         if (Disposing || IsDisposed)
             return;
-        if (IsHandleCreated == false)
+        if (!IsHandleCreated)
             return;
         // For example, 512 of 2048 bytes gives 0.25, shown as 25 % by P0. Float division does not
         // throw when nTotal is 0.
-        var progressRate = (float)args.nCurrent / (float)args.nTotal;
+        var progressRate = (float)args.nCurrent / args.nTotal;
         Invoke((MethodInvoker)delegate
         {
             this.Text = string.Format("Downloading update... {0} / {1} ({2:P0})", args.nCurrent.toDataSizeString(), args.nTotal.toDataSizeString(), progressRate);
         });
     }
 
-    private void onUpdateStatusChanged2(object sender, EventArgs e)
+    private void onStatusChanged(object sender, EventArgs e)
     {
         if (Disposing || IsDisposed)
             return;
-        if (IsHandleCreated == false)
+        if (!IsHandleCreated)
             return;
 
-        var mgr = sender as BravoUpdateServiceClient;
+        var client = sender as BravoUpdateServiceClient;
         // When a newer version is found, the download starts instead of the title being updated.
-        if ((mgr.updateStatus == BravoUpdateStatusEnum.bravoCheckUpdateCompleted) &&
-            (mgr.checkUpdateResult.ResultCode == BravoUpdateResultCodeEnum.updateCheckResultNewVersionAvailable))
+        if ((client.updateStatus == BravoUpdateStatusEnum.bravoCheckUpdateCompleted) &&
+            (client.checkUpdateResult.ResultCode == BravoUpdateResultCodeEnum.updateCheckResultNewVersionAvailable))
         {
-            mgr.startDownloadUpdate();
+            client.startDownloadUpdate();
             return;
         }
         Invoke((MethodInvoker)delegate
         {
-            this.Text = string.Format("Downloading update... ({0})", mgr.updateStatus);
+            this.Text = string.Format("Downloading update... ({0})", client.updateStatus);
         });
         // These statuses mean work is still in progress, so the form stays open.
-        if ((mgr.updateStatus == BravoUpdateStatusEnum.bravoCheckUpdate) ||
-            (mgr.updateStatus == BravoUpdateStatusEnum.bravoUpdateDownload) ||
-            (mgr.updateStatus == BravoUpdateStatusEnum.bravoInstallUpdate) ||
-            (mgr.updateStatus == BravoUpdateStatusEnum.bravoRestartMain) ||
-            (mgr.updateStatus == BravoUpdateStatusEnum.bravoMainTerminated) ||
-            (mgr.updateStatus == BravoUpdateStatusEnum.bravoDownloadComplete))
+        if ((client.updateStatus == BravoUpdateStatusEnum.bravoCheckUpdate) ||
+            (client.updateStatus == BravoUpdateStatusEnum.bravoUpdateDownload) ||
+            (client.updateStatus == BravoUpdateStatusEnum.bravoInstallUpdate) ||
+            (client.updateStatus == BravoUpdateStatusEnum.bravoRestartMain) ||
+            (client.updateStatus == BravoUpdateStatusEnum.bravoMainTerminated) ||
+            (client.updateStatus == BravoUpdateStatusEnum.bravoDownloadComplete))
         {
             return;
         }
@@ -136,7 +136,7 @@ internal class UpdateDownloadForm : Form
 
     private void BravoServiceUpdateDownloader_Load(object sender, EventArgs e)
     {
-        BravoUpdateServiceClient.current.onUpdateStatusChanged += new EventHandler(onUpdateStatusChanged2);
+        BravoUpdateServiceClient.current.onUpdateStatusChanged += new EventHandler(onStatusChanged);
         BravoUpdateServiceClient.current.onUpdateProgressChanged += onProgressChanged;
     }
 
@@ -147,13 +147,13 @@ internal class UpdateDownloadForm : Form
         const int OPERATION_CLOSE = 4;
         const int OPERATION_CANCEL = -2;
 
-        // The message number compared here is the value passed in as hwndMain, and LParam carries
+        // The message number compared here is the value passed in as messageId, and LParam carries
         // the operation code. Messages with that number never reach base.WndProc, even with an
         // unknown code.
-        if (m.Msg == hwndMain)
+        if (m.Msg == messageId)
         {
-            int opn = m.LParam.ToInt32();
-            switch (opn)
+            int operation = m.LParam.ToInt32();
+            switch (operation)
             {
                 case OPERATION_CANCEL:
                     BravoUpdateServiceClient.current.cancel();
