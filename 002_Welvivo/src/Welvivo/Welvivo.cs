@@ -155,10 +155,9 @@ namespace Welvivo
             {
                 if (args.Length > 0)
                 {
-                    String[] currentArgs = args;
-                    for (int i = 0; i < currentArgs.Length; i++)
+                    for (int i = 0; i < args.Length; i++)
                     {
-                        string arg = currentArgs[i];
+                        string arg = args[i];
                         // Split cuts at every colon. Values that may hold colons are therefore
                         // taken by Substring after the first colon. For example,
                         // "-path:C:\App\a.exe" gives "C:\App\a.exe".
@@ -345,7 +344,7 @@ namespace Welvivo
                         string shadowDirectory = null;
                         int retryCount = 0;
                         int currentCount = 0;
-                        string originalCachePath = null;
+                        string originalProgram = null;
                         while (true)
                         {
                             try
@@ -369,10 +368,10 @@ namespace Welvivo
                                 {
                                     Directory.CreateDirectory(cachePath);
                                 }
-                                // Setup original Cache Path
-                                originalCachePath = isTracer ? Path.Combine(Path.GetDirectoryName(appLocation), Resources.ExecutableFile) : appLocation;
+                                // The original program that is copied
+                                originalProgram = isTracer ? Path.Combine(Path.GetDirectoryName(appLocation), Resources.ExecutableFile) : appLocation;
                                 // Copy main application to shadow cache path
-                                programName = Path.Combine(cachePath, Path.GetFileName(originalCachePath));
+                                programName = Path.Combine(cachePath, Path.GetFileName(originalProgram));
                                 bool isFileOk = false;
                                 try
                                 {
@@ -415,7 +414,7 @@ namespace Welvivo
                                                             Directory.CreateDirectory(cachePath);
                                                         }
                                                         string lockedProgram = programName;
-                                                        programName = Path.Combine(cachePath, Path.GetFileName(originalCachePath));
+                                                        programName = Path.Combine(cachePath, Path.GetFileName(originalProgram));
                                                         Trace.WriteLine(String.Format("Copy file from '{0}' to '{1}' ({2})", lockedProgram, programName, retryCount));
                                                         try
                                                         {
@@ -441,10 +440,10 @@ namespace Welvivo
                                 }
                                 if (!isFileOk)
                                 {
-                                    Trace.WriteLine(String.Format("Copy file from '{0}' to '{1}' ({2})", originalCachePath, programName, retryCount));
+                                    Trace.WriteLine(String.Format("Copy file from '{0}' to '{1}' ({2})", originalProgram, programName, retryCount));
                                     try
                                     {
-                                        File.Copy(originalCachePath, programName, true);
+                                        File.Copy(originalProgram, programName, true);
                                     }
                                     catch (Exception fe)
                                     {
@@ -478,9 +477,9 @@ namespace Welvivo
                         {
                             // Mono ignores APP_CONFIG_FILE set at run time, so the copy gets the
                             // original's config beside it.
-                            if (File.Exists(originalCachePath + ".config"))
+                            if (File.Exists(originalProgram + ".config"))
                             {
-                                File.Copy(originalCachePath + ".config", programName + ".config", true);
+                                File.Copy(originalProgram + ".config", programName + ".config", true);
                             }
                             // Each argument is quoted again with inner quotes escaped. For an
                             // argument with a colon, only the part after the first colon is
@@ -499,10 +498,9 @@ namespace Welvivo
                                 }
                             }
                             // The copy is started with -path pointing back at this launcher, so
-                            // its instance name at 219 matches this one. Tool and tracer runs get
-                            // the message id via -id; the client gets the splash window name and
-                            // start time. This process does not wait for the copy and returns at
-                            // 439.
+                            // its instance name (appName) matches this one. Tool and tracer runs
+                            // get the message id via -id; the client gets the splash window name
+                            // and start time. This process does not wait for the copy and returns.
                             Process app = Process.Start(new ProcessStartInfo(programName,
                                 String.Join(" ", argList) + " -path:\"" + appLocation + "\" " +
                                 (isTool || isTracer ?
@@ -584,10 +582,9 @@ namespace Welvivo
                                 string userName = String.Empty;
                                 string password = String.Empty;
                                 string connectionString = String.Empty;
-                                String[] currentArgs = args;
-                                for (int i = 0; i < currentArgs.Length; i++)
+                                for (int i = 0; i < args.Length; i++)
                                 {
-                                    string input = currentArgs[i];
+                                    string input = args[i];
                                     // Prefixes are matched case-insensitively. When a prefix
                                     // repeats, the last value wins.
                                     if (input.StartsWith(Resources.UserNameArgument, StringComparison.OrdinalIgnoreCase))
@@ -703,7 +700,7 @@ namespace Welvivo
                             if (childDomain != null)
                             {
                                 Application.UseWaitCursor = true;
-                                UnloadingForm downloader = null;
+                                UnloadingForm unloadingForm = null;
                                 if (!isTracer)
                                 {
                                     if (!isTool)
@@ -726,8 +723,8 @@ namespace Welvivo
                                             }
                                             else
                                             {
-                                                downloader = new UnloadingForm();
-                                                downloader.Show();
+                                                unloadingForm = new UnloadingForm();
+                                                unloadingForm.Show();
                                             }
                                         }
                                         catch (Exception ex) { Trace.TraceError(ex.ToString()); }
@@ -753,13 +750,13 @@ namespace Welvivo
                                         else
                                         {
                                             exitCode = 1;
-                                            if (downloader != null)
+                                            if (unloadingForm != null)
                                             {
-                                                if (!downloader.Disposing)
+                                                if (!unloadingForm.Disposing)
                                                 {
-                                                    if (!downloader.IsDisposed)
+                                                    if (!unloadingForm.IsDisposed)
                                                     {
-                                                        downloader.messageLabel.Text = ex.Message;
+                                                        unloadingForm.messageLabel.Text = ex.Message;
                                                         break;
                                                     }
                                                 }
@@ -769,16 +766,16 @@ namespace Welvivo
                                         }
                                     }
                                 }
-                                if (downloader != null)
+                                if (unloadingForm != null)
                                 {
-                                    if (!downloader.Disposing)
+                                    if (!unloadingForm.Disposing)
                                     {
-                                        if (!downloader.IsDisposed)
+                                        if (!unloadingForm.IsDisposed)
                                         {
-                                            downloader.Dispose();
+                                            unloadingForm.Dispose();
                                         }
                                     }
-                                    downloader = null;
+                                    unloadingForm = null;
                                 }
                             }
                         }
