@@ -95,11 +95,10 @@ sealed class SplashForm : Form
             }
 
             SplashForm SplashWindow = new SplashForm(HasCertificate);
-            SplashForm tempForm = SplashWindow;
             // The title is also the key CloseExistingWindow searches for. For example "My App"
             // signed becomes "My_App_<ticks>_@". Because of the ticks, each call yields a new
             // title, so the caller must keep the exact text.
-            tempForm.Text = tempForm.Name = Application.ProductName.Replace(" ", "_") + "_" + DateTime.UtcNow.Ticks.ToString("G") + (HasCertificate ? "_@" : "");
+            SplashWindow.Text = SplashWindow.Name = Application.ProductName.Replace(" ", "_") + "_" + DateTime.UtcNow.Ticks.ToString("G") + (HasCertificate ? "_@" : "");
 
             // Returns without waiting, so the form is handed back while it is being shown.
             SplashWindow.ShowInBackground();
@@ -299,7 +298,7 @@ sealed class SplashForm : Form
 
     #endregion
 
-    #region Componets
+    #region Components
 
     /// <summary> 
     /// Required method for Designer support - do not modify 

@@ -23,7 +23,7 @@ sealed class UnloadingForm : Form
 
     #endregion
 
-    #region Componets
+    #region Components
 
     /// <summary> 
     /// Required method for Designer support - do not modify 
