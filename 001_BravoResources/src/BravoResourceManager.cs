@@ -20,7 +20,7 @@ namespace Bravo.Resources
         // 缓存已加载的图片
         private static readonly ConcurrentDictionary<string, Bitmap> imageCollection = new ConcurrentDictionary<string, Bitmap>();
         private ResourceManager _hidpiResources;
-        private string _zCustomResourcesTimestamp;
+        private string _zCustomResourcesHash;
 
         static private bool readCacheImage(string pzKey, out Bitmap pImage)
         {
@@ -61,16 +61,16 @@ namespace Bravo.Resources
             {
                 if (newWidth != sourceWidth || newHeight != sourceHeight)
                 {
-                    float percentWidth = (float)newWidth / (float)newHeight;
-                    float percentHeight = (float)sourceWidth / (float)sourceHeight;
+                    float newAspectRatio = (float)newWidth / newHeight;
+                    float sourceAspectRatio = (float)sourceWidth / sourceHeight;
 
-                    if (percentWidth < percentHeight)
+                    if (newAspectRatio < sourceAspectRatio)
                     {
-                        newHeight = (int)(((double)newWidth / (double)sourceWidth) * sourceHeight);
+                        newHeight = (int)(((double)newWidth / sourceWidth) * sourceHeight);
                     }
                     else
                     {
-                        newWidth = (int)(((double)newHeight / (double)sourceHeight) * sourceWidth);
+                        newWidth = (int)(((double)newHeight / sourceHeight) * sourceWidth);
                     }
                 }
             }
@@ -150,7 +150,7 @@ namespace Bravo.Resources
                 hash = Convert.ToBase64String(md5.ComputeHash(File.ReadAllBytes(filePath)));
             }
 
-            return string.Compare(hash, _zCustomResourcesTimestamp, false) == 0;
+            return string.Compare(hash, _zCustomResourcesHash, false) == 0;
         }
         /// <summary>
         /// 加载自定义的图片及字符串资源
@@ -160,7 +160,7 @@ namespace Bravo.Resources
             if (customResources == null || pbForceReload)
             {
                 // Cleared before loading, so the hash is set only after the file has loaded.
-                _zCustomResourcesTimestamp = null;
+                _zCustomResourcesHash = null;
                 // Bitmaps decoded from the old file are dropped. Callers may still hold them, so
                 // they are not disposed.
                 if (pbForceReload) imageCollection.Clear();
@@ -173,7 +173,7 @@ namespace Bravo.Resources
                     customResources.Load(filePath);
                     using (var md5 = MD5.Create())
                     {
-                        _zCustomResourcesTimestamp = Convert.ToBase64String(md5.ComputeHash(File.ReadAllBytes(filePath)));
+                        _zCustomResourcesHash = Convert.ToBase64String(md5.ComputeHash(File.ReadAllBytes(filePath)));
                     }
                 }
             }
@@ -241,7 +241,7 @@ namespace Bravo.Resources
             pnHeight = pOriginalImage.Height;
             if (pnHeight > 0)
             {
-                float height = (float)pnHeight * (_currentDPI.Y / 96);
+                float height = pnHeight * (_currentDPI.Y / 96);
                 if (height > 0 && height < 1.0)
                 {
                     pnHeight = 1;
@@ -255,7 +255,7 @@ namespace Bravo.Resources
             pnWidth = pOriginalImage.Width;
             if (pnWidth > 0)
             {
-                float width = (float)pnWidth * (_currentDPI.X / 96);
+                float width = pnWidth * (_currentDPI.X / 96);
                 if (width > 0 && width < 1.0)
                 {
                     pnWidth = 1;
@@ -274,8 +274,6 @@ namespace Bravo.Resources
 
         public override object GetObject(string name, CultureInfo culture)
         {
-            object newObject = null;
-
             if (initCustomResources() != null)
             {
                 XmlElement nData = customResources["root"]["Data"];
@@ -347,7 +345,7 @@ namespace Bravo.Resources
                 }
             }
 
-            if (newObject == null) newObject = base.GetObject(name, culture);
+            object newObject = base.GetObject(name, culture);
 
             if (newObject is Bitmap oldObject)
             {
