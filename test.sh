@@ -17,8 +17,8 @@ if [ -n "$missing" ]; then
     DEBIAN_FRONTEND=noninteractive $sudo_cmd apt-get install -y $missing
 fi
 
-# The update database (003_Program/sql/UpdateDatabase.sql) on 127.0.0.1, as the BravoUpdate
-# connection string in 003_Program/App.config names it.
+# The update database (WelvivoTracer/sql/UpdateDatabase.sql) on 127.0.0.1, as the BravoUpdate
+# connection string in WelvivoTracer/App.config names it.
 as_postgres="runuser -u postgres --"
 [ "$(id -u)" = 0 ] || as_postgres="sudo -u postgres"
 # The pid and lock files left by a server that was killed may name another live process, so
@@ -31,10 +31,10 @@ for i in $(seq 30); do pg_isready -q -h 127.0.0.1 && break; sleep 1; done
 pg_isready -h 127.0.0.1 || { tail -n 20 /var/log/postgresql/postgresql-15-main.log; exit 1; }
 $as_postgres psql -q -v ON_ERROR_STOP=1 -c "DO \$\$ BEGIN IF NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 'welvivo') THEN CREATE ROLE welvivo LOGIN PASSWORD 'welvivo'; END IF; END \$\$;"
 $as_postgres psql -tAc "SELECT 1 FROM pg_database WHERE datname = 'welvivo_update'" | grep -q 1 || $as_postgres createdb -O welvivo welvivo_update
-PGPASSWORD=welvivo PGOPTIONS="-c client_min_messages=warning" psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U welvivo -d welvivo_update -f 003_Program/sql/UpdateDatabase.sql
+PGPASSWORD=welvivo PGOPTIONS="-c client_min_messages=warning" psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U welvivo -d welvivo_update -f WelvivoTracer/sql/UpdateDatabase.sql
 
 dotnet build tests/Bravo.Tests.csproj
-dotnet build 001_BravoResources/example/Example.csproj
+dotnet build Bravo.Resources/example/Example.csproj
 
 # Paths with backslashes (xml\CustomResources.xml) stay as they are under Mono.
 export MONO_IOMAP=all

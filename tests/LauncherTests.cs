@@ -210,7 +210,7 @@ namespace Bravo.Tests
         {
             Assembly assembly = typeof(MetadataReader).Assembly;
             Assert.Equal(assembly.ManifestModule.ModuleVersionId, MetadataReader.ReadModuleVersionIdFromFile(assembly.Location));
-            Assert.Equal(Guid.Empty, MetadataReader.ReadModuleVersionIdFromFile(Path.Combine(root, "001_BravoResources", "src", "Resources", "blank.ico")));
+            Assert.Equal(Guid.Empty, MetadataReader.ReadModuleVersionIdFromFile(Path.Combine(root, "Bravo.Resources", "src", "Resources", "blank.ico")));
         }
     }
 }
