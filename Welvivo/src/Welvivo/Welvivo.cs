@@ -54,7 +54,7 @@ namespace Welvivo
 
         #region Application Domain
 
-        static AppDomain CreateNetDomain(string applicationBasePath, string assemblyFilename, string applicationName, string[] arguments, Dictionary<string, object> propertyBag, bool hasGui)
+        static AppDomain CreateNetDomain(string applicationBasePath, string assemblyFilename, string applicationName, string[] arguments, Dictionary<string, object> propertyBag, bool isToolOrTracer)
         {
             AppDomainSetup context = new AppDomainSetup
             {
@@ -63,7 +63,7 @@ namespace Welvivo
             context.ApplicationName = applicationName;
             // Tool and tracer domains always shadow copy. The client follows the ShadowCopyFiles
             // setting.
-            if (hasGui)
+            if (isToolOrTracer)
             { context.ShadowCopyFiles = "true"; }
             else
             {
@@ -82,12 +82,10 @@ namespace Welvivo
             // The config file is named after the given assembly file but looked up in the new base
             // folder.
             string configFile = Path.Combine(applicationBasePath, assemblyFilename + ".config");
-            PermissionSet permSet = null;
-            AppDomain appDomain = null;
             context.ConfigurationFile = configFile;
-            permSet = new PermissionSet(PermissionState.Unrestricted);
+            PermissionSet permSet = new PermissionSet(PermissionState.Unrestricted);
 
-            appDomain = AppDomain.CreateDomain(context.ApplicationName + " Domain", null, context, permSet);
+            AppDomain appDomain = AppDomain.CreateDomain(context.ApplicationName + " Domain", null, context, permSet);
 
             try
             {
