@@ -188,13 +188,10 @@ sealed class SplashForm : Form
 
     public void ShowInBackground()
     {
-        ThreadStart Loader = new ThreadStart(ShowDialogThread);
-
         // ShowDialog blocks this new thread until the form closes, which lets the caller go on at
         // once. The thread is not a background thread, so the process stays alive until the dialog
         // ends.
-        Thread Foreground = new Thread(Loader);
-        Foreground.Start();
+        new Thread(ShowDialogThread).Start();
 
         // Handles messages already queued on the calling thread.
         Application.DoEvents();
