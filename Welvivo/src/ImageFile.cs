@@ -81,8 +81,8 @@ sealed class ImageFile
     /// <returns>Offset of the address.</returns>
     public uint RvaToFileOffset(uint RVA, SectionHeader section)
     {
-        // The section is not checked against RVA; it is expected to come from FindSectionHeader. The
-        // arithmetic is unchecked uint, so a result out of range wraps instead of throwing.
+        // The section is not checked against RVA; it is expected to come from FindSectionHeader.
+        // The arithmetic is unchecked uint, so a result out of range wraps instead of throwing.
         return RVA + section.PointerToRawData - section.VirtualAddress;
     }
 
